@@ -65,8 +65,8 @@ namespace SMTSApp.Stubs
 
             public Task SerializePropertiesAsync(IDictionary<string, object> properties)
             {
-                using (var stream = File.Create(path))
-                    serializer.WriteObject(stream, new Dictionary<string, object>(properties));
+                using var stream = File.Create(path);
+                serializer.WriteObject(stream, new Dictionary<string, object>(properties));
                 return Task.CompletedTask;
             }
         }
